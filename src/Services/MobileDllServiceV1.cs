@@ -2333,5 +2333,360 @@ namespace PosServiceApi.Services
             }
             inItem.Fields = fieldsList.Count > 0 ? fieldsList.ToArray() : null;
         }
+
+        public override async Task<MaintenanceOutMsg> SubdepartmentMaintenance(MaintenanceInMsg request, ServerCallContext context)
+        {
+            var Start = Watch.Elapsed;
+            LanneniaMega3.SubdepartmentMaintenanceInItem subdepartmentMaintenanceIn = new LanneniaMega3.SubdepartmentMaintenanceInItem();
+            LanneniaMega3.SubdepartmentMaintenanceOutItem subdepartmentMaintenanceOut = new LanneniaMega3.SubdepartmentMaintenanceOutItem();
+            MaintenanceOutMsg subdepartmentMaintenanceMsg = new MaintenanceOutMsg();
+            try
+            {
+                var returnValue = LanneniaMega3.ReturnValue.IsError;
+                //prepare input data
+                FillSubdepartmentMaintenanceInItem(ref subdepartmentMaintenanceIn, request);
+                //start
+                Task taskSubdepartmentMaintenance = Task.Run(() =>
+                {
+                    returnValue = _mobileDllWrapper.SubdepartmentMaintenance(ref subdepartmentMaintenanceIn, ref subdepartmentMaintenanceOut, request.TenantID);
+                });
+                await taskSubdepartmentMaintenance;
+                //fill output message 
+                FillMaintenanceOutMsg(ref subdepartmentMaintenanceMsg, subdepartmentMaintenanceOut.ErrorCode, subdepartmentMaintenanceOut.ErrorMessage, returnValue);
+            }
+            catch (Exception e)
+            {
+                _logger.LogError(e.Message);
+                if (e.InnerException != null)
+                    _logger.LogError("innerException: " + e.InnerException.Message);
+                subdepartmentMaintenanceMsg.Result = ReturnValue.IsError;
+                subdepartmentMaintenanceMsg.ErrorMessage = subdepartmentMaintenanceMsg.ErrorMessage + " -> Error: " + e.Message;
+            }
+            _logger.LogDebug($"SubdepartmentMaintenance() Time elapsed: {(Watch.Elapsed - Start).TotalMilliseconds} ms");
+            return subdepartmentMaintenanceMsg;
+        }
+
+        private void FillSubdepartmentMaintenanceInItem(ref LanneniaMega3.SubdepartmentMaintenanceInItem inItem, MaintenanceInMsg request)
+        {
+            inItem.CashierNr = request.CashierNr ?? "";
+            inItem.Code = request.Code ?? "";
+            inItem.CommandType = request.CommandType;
+            inItem.ConnectionString = request.ConnectionString ?? "";
+            inItem.ProfitCenterNr = (short)request.ProfitCenterNr;
+            inItem.TerminalNr = (short)request.TerminalNr;
+            inItem.Fields = NewTableFieldsArrayFromMsg(request.Fields);
+        }
+
+        public override async Task<MaintenanceOutMsg> ArticleMaintenance(MaintenanceInMsg request, ServerCallContext context)
+        {
+            var Start = Watch.Elapsed;
+            LanneniaMega3.ArticleMaintenanceInItem articleMaintenanceIn = new LanneniaMega3.ArticleMaintenanceInItem();
+            LanneniaMega3.ArticleMaintenanceOutItem articleMaintenanceOut = new LanneniaMega3.ArticleMaintenanceOutItem();
+            MaintenanceOutMsg articleMaintenanceMsg = new MaintenanceOutMsg();
+            try
+            {
+                var returnValue = LanneniaMega3.ReturnValue.IsError;
+                //prepare input data
+                FillArticleMaintenanceInItem(ref articleMaintenanceIn, request);
+                //start
+                Task taskArticleMaintenance = Task.Run(() =>
+                {
+                    returnValue = _mobileDllWrapper.ArticleMaintenance(ref articleMaintenanceIn, ref articleMaintenanceOut, request.TenantID);
+                });
+                await taskArticleMaintenance;
+                //fill output message 
+                FillMaintenanceOutMsg(ref articleMaintenanceMsg, articleMaintenanceOut.ErrorCode, articleMaintenanceOut.ErrorMessage, returnValue);
+            }
+            catch (Exception e)
+            {
+                _logger.LogError(e.Message);
+                if (e.InnerException != null)
+                    _logger.LogError("innerException: " + e.InnerException.Message);
+                articleMaintenanceMsg.Result = ReturnValue.IsError;
+                articleMaintenanceMsg.ErrorMessage = articleMaintenanceMsg.ErrorMessage + " -> Error: " + e.Message;
+            }
+            _logger.LogDebug($"ArticleMaintenance() Time elapsed: {(Watch.Elapsed - Start).TotalMilliseconds} ms");
+            return articleMaintenanceMsg;
+        }
+
+        private void FillArticleMaintenanceInItem(ref LanneniaMega3.ArticleMaintenanceInItem inItem, MaintenanceInMsg request)
+        {
+            inItem.CashierNr = request.CashierNr ?? "";
+            inItem.Code = request.Code ?? "";
+            inItem.CommandType = request.CommandType;
+            inItem.ConnectionString = request.ConnectionString ?? "";
+            inItem.ProfitCenterNr = (short)request.ProfitCenterNr;
+            inItem.TerminalNr = (short)request.TerminalNr;
+            inItem.Fields = NewTableFieldsArrayFromMsg(request.Fields);
+        }
+
+        public override async Task<MaintenanceOutMsg> OneShotButtonsMaintenance(OneShotButtonsMaintenanceInMsg request, ServerCallContext context)
+        {
+            var Start = Watch.Elapsed;
+            LanneniaMega3.OneShotButtonMaintenanceInItem oneShotButtonsMaintenanceIn = new LanneniaMega3.OneShotButtonMaintenanceInItem();
+            LanneniaMega3.OneShotButtonMaintenanceOutItem oneShotButtonsMaintenanceOut = new LanneniaMega3.OneShotButtonMaintenanceOutItem();
+            MaintenanceOutMsg oneShotButtonsMaintenanceMsg = new MaintenanceOutMsg();
+            try
+            {
+                var returnValue = LanneniaMega3.ReturnValue.IsError;
+                //prepare input data
+                FillOneShotButtonsMaintenanceInItem(ref oneShotButtonsMaintenanceIn, request);
+                //start
+                Task taskOneShotButtonsMaintenance = Task.Run(() =>
+                {
+                    returnValue = _mobileDllWrapper.OneShotButtonsMaintenance(ref oneShotButtonsMaintenanceIn, ref oneShotButtonsMaintenanceOut, request.TenantID);
+                });
+                await taskOneShotButtonsMaintenance;
+                //fill output message 
+                FillMaintenanceOutMsg(ref oneShotButtonsMaintenanceMsg, oneShotButtonsMaintenanceOut.ErrorCode, oneShotButtonsMaintenanceOut.ErrorMessage, returnValue);
+            }
+            catch (Exception e)
+            {
+                _logger.LogError(e.Message);
+                if (e.InnerException != null)
+                    _logger.LogError("innerException: " + e.InnerException.Message);
+                oneShotButtonsMaintenanceMsg.Result = ReturnValue.IsError;
+                oneShotButtonsMaintenanceMsg.ErrorMessage = oneShotButtonsMaintenanceMsg.ErrorMessage + " -> Error: " + e.Message;
+            }
+            _logger.LogDebug($"OneShotButtonsMaintenance() Time elapsed: {(Watch.Elapsed - Start).TotalMilliseconds} ms");
+            return oneShotButtonsMaintenanceMsg;
+        }
+
+        private void FillOneShotButtonsMaintenanceInItem(ref LanneniaMega3.OneShotButtonMaintenanceInItem inItem, OneShotButtonsMaintenanceInMsg request)
+        {
+            inItem.CashierNr = request.CashierNr ?? "";
+            inItem.Number = request.Number;
+            inItem.Level = (short)request.Level;
+            inItem.Terminal = (short)request.Terminal;
+            inItem.CommandType = request.CommandType;
+            inItem.ConnectionString = request.ConnectionString ?? "";
+            inItem.ProfitCenterNr = (short)request.ProfitCenterNr;
+            inItem.TerminalNr = (short)request.TerminalNr;
+            inItem.Fields = NewTableFieldsArrayFromMsg(request.Fields);
+        }
+
+        public override async Task<MaintenanceOutMsg> CashierMaintenance(MaintenanceInMsg request, ServerCallContext context)
+        {
+            var Start = Watch.Elapsed;
+            LanneniaMega3.CashierMaintenanceInItem cashierMaintenanceIn = new LanneniaMega3.CashierMaintenanceInItem();
+            LanneniaMega3.CashierMaintenanceOutItem cashierMaintenanceOut = new LanneniaMega3.CashierMaintenanceOutItem();
+            MaintenanceOutMsg cashierMaintenanceMsg = new MaintenanceOutMsg();
+            try
+            {
+                var returnValue = LanneniaMega3.ReturnValue.IsError;
+                //prepare input data
+                FillCashierMaintenanceInItem(ref cashierMaintenanceIn, request);
+                //start
+                Task taskCashierMaintenance = Task.Run(() =>
+                {
+                    returnValue = _mobileDllWrapper.CashierMaintenance(ref cashierMaintenanceIn, ref cashierMaintenanceOut, request.TenantID);
+                });
+                await taskCashierMaintenance;
+                //fill output message 
+                FillMaintenanceOutMsg(ref cashierMaintenanceMsg, cashierMaintenanceOut.ErrorCode, cashierMaintenanceOut.ErrorMessage, returnValue);
+            }
+            catch (Exception e)
+            {
+                _logger.LogError(e.Message);
+                if (e.InnerException != null)
+                    _logger.LogError("innerException: " + e.InnerException.Message);
+                cashierMaintenanceMsg.Result = ReturnValue.IsError;
+                cashierMaintenanceMsg.ErrorMessage = cashierMaintenanceMsg.ErrorMessage + " -> Error: " + e.Message;
+            }
+            _logger.LogDebug($"CashierMaintenance() Time elapsed: {(Watch.Elapsed - Start).TotalMilliseconds} ms");
+            return cashierMaintenanceMsg;
+        }
+
+        private void FillCashierMaintenanceInItem(ref LanneniaMega3.CashierMaintenanceInItem inItem, MaintenanceInMsg request)
+        {
+            inItem.CashierNr = request.CashierNr ?? "";
+            inItem.Code = request.Code ?? "";
+            inItem.CommandType = request.CommandType;
+            inItem.ConnectionString = request.ConnectionString ?? "";
+            inItem.ProfitCenterNr = (short)request.ProfitCenterNr;
+            inItem.TerminalNr = (short)request.TerminalNr;
+            inItem.Fields = NewTableFieldsArrayFromMsg(request.Fields);
+        }
+
+        public override async Task<MaintenanceOutMsg> FinancialMaintenance(FinancialMaintenanceInMsg request, ServerCallContext context)
+        {
+            var Start = Watch.Elapsed;
+            LanneniaMega3.FinancialMaintenanceInItem financialMaintenanceIn = new LanneniaMega3.FinancialMaintenanceInItem();
+            LanneniaMega3.FinancialMaintenanceOutItem financialMaintenanceOut = new LanneniaMega3.FinancialMaintenanceOutItem();
+            MaintenanceOutMsg financialMaintenanceMsg = new MaintenanceOutMsg();
+            try
+            {
+                var returnValue = LanneniaMega3.ReturnValue.IsError;
+                //prepare input data
+                FillFinancialMaintenanceInItem(ref financialMaintenanceIn, request);
+                //start
+                Task taskFinancialMaintenance = Task.Run(() =>
+                {
+                    returnValue = _mobileDllWrapper.FinancialMaintenance(ref financialMaintenanceIn, ref financialMaintenanceOut, request.TenantID);
+                });
+                await taskFinancialMaintenance;
+                //fill output message 
+                FillMaintenanceOutMsg(ref financialMaintenanceMsg, financialMaintenanceOut.ErrorCode, financialMaintenanceOut.ErrorMessage, returnValue);
+            }
+            catch (Exception e)
+            {
+                _logger.LogError(e.Message);
+                if (e.InnerException != null)
+                    _logger.LogError("innerException: " + e.InnerException.Message);
+                financialMaintenanceMsg.Result = ReturnValue.IsError;
+                financialMaintenanceMsg.ErrorMessage = financialMaintenanceMsg.ErrorMessage + " -> Error: " + e.Message;
+            }
+            _logger.LogDebug($"FinancialMaintenance() Time elapsed: {(Watch.Elapsed - Start).TotalMilliseconds} ms");
+            return financialMaintenanceMsg;
+        }
+
+        private void FillFinancialMaintenanceInItem(ref LanneniaMega3.FinancialMaintenanceInItem inItem, FinancialMaintenanceInMsg request)
+        {
+            inItem.CashierNr = request.CashierNr ?? "";
+            inItem.Number = (short)request.Number;
+            inItem.Terminal = (short)request.Terminal;
+            inItem.CommandType = request.CommandType;
+            inItem.ConnectionString = request.ConnectionString ?? "";
+            inItem.ProfitCenterNr = (short)request.ProfitCenterNr;
+            inItem.TerminalNr = (short)request.TerminalNr;
+            inItem.Fields = NewTableFieldsArrayFromMsg(request.Fields);
+        }
+
+        public override async Task<MaintenanceOutMsg> DiscountMaintenance(FinancialMaintenanceInMsg request, ServerCallContext context)
+        {
+            var Start = Watch.Elapsed;
+            LanneniaMega3.DiscountMaintenanceInItem discountMaintenanceIn = new LanneniaMega3.DiscountMaintenanceInItem();
+            LanneniaMega3.DiscountMaintenanceOutItem discountMaintenanceOut = new LanneniaMega3.DiscountMaintenanceOutItem();
+            MaintenanceOutMsg discountMaintenanceMsg = new MaintenanceOutMsg();
+            try
+            {
+                var returnValue = LanneniaMega3.ReturnValue.IsError;
+                //prepare input data
+                FillDiscountMaintenanceInItem(ref discountMaintenanceIn, request);
+                //start
+                Task taskDiscountMaintenance = Task.Run(() =>
+                {
+                    returnValue = _mobileDllWrapper.DiscountMaintenance(ref discountMaintenanceIn, ref discountMaintenanceOut, request.TenantID);
+                });
+                await taskDiscountMaintenance;
+                //fill output message 
+                FillMaintenanceOutMsg(ref discountMaintenanceMsg, discountMaintenanceOut.ErrorCode, discountMaintenanceOut.ErrorMessage, returnValue);
+            }
+            catch (Exception e)
+            {
+                _logger.LogError(e.Message);
+                if (e.InnerException != null)
+                    _logger.LogError("innerException: " + e.InnerException.Message);
+                discountMaintenanceMsg.Result = ReturnValue.IsError;
+                discountMaintenanceMsg.ErrorMessage = discountMaintenanceMsg.ErrorMessage + " -> Error: " + e.Message;
+            }
+            _logger.LogDebug($"DiscountMaintenance() Time elapsed: {(Watch.Elapsed - Start).TotalMilliseconds} ms");
+            return discountMaintenanceMsg;
+        }
+
+        private void FillDiscountMaintenanceInItem(ref LanneniaMega3.DiscountMaintenanceInItem inItem, FinancialMaintenanceInMsg request)
+        {
+            inItem.CashierNr = request.CashierNr ?? "";
+            inItem.Number = (short)request.Number;
+            inItem.Terminal = (short)request.Terminal;
+            inItem.CommandType = request.CommandType;
+            inItem.ConnectionString = request.ConnectionString ?? "";
+            inItem.ProfitCenterNr = (short)request.ProfitCenterNr;
+            inItem.TerminalNr = (short)request.TerminalNr;
+            inItem.Fields = NewTableFieldsArrayFromMsg(request.Fields);
+        }
+
+        public override async Task<MaintenanceOutMsg> PaymentMaintenance(FinancialMaintenanceInMsg request, ServerCallContext context)
+        {
+            var Start = Watch.Elapsed;
+            LanneniaMega3.PaymentMaintenanceInItem paymentMaintenanceIn = new LanneniaMega3.PaymentMaintenanceInItem();
+            LanneniaMega3.PaymentMaintenanceOutItem paymentMaintenanceOut = new LanneniaMega3.PaymentMaintenanceOutItem();
+            MaintenanceOutMsg paymentMaintenanceMsg = new MaintenanceOutMsg();
+            try
+            {
+                var returnValue = LanneniaMega3.ReturnValue.IsError;
+                //prepare input data
+                FillPaymentMaintenanceInItem(ref paymentMaintenanceIn, request);
+                //start
+                Task taskPaymentMaintenance = Task.Run(() =>
+                {
+                    returnValue = _mobileDllWrapper.PaymentMaintenance(ref paymentMaintenanceIn, ref paymentMaintenanceOut, request.TenantID);
+                });
+                await taskPaymentMaintenance;
+                //fill output message 
+                FillMaintenanceOutMsg(ref paymentMaintenanceMsg, paymentMaintenanceOut.ErrorCode, paymentMaintenanceOut.ErrorMessage, returnValue);
+            }
+            catch (Exception e)
+            {
+                _logger.LogError(e.Message);
+                if (e.InnerException != null)
+                    _logger.LogError("innerException: " + e.InnerException.Message);
+                paymentMaintenanceMsg.Result = ReturnValue.IsError;
+                paymentMaintenanceMsg.ErrorMessage = paymentMaintenanceMsg.ErrorMessage + " -> Error: " + e.Message;
+            }
+            _logger.LogDebug($"PaymentMaintenance() Time elapsed: {(Watch.Elapsed - Start).TotalMilliseconds} ms");
+            return paymentMaintenanceMsg;
+        }
+
+        private void FillPaymentMaintenanceInItem(ref LanneniaMega3.PaymentMaintenanceInItem inItem, FinancialMaintenanceInMsg request)
+        {
+            inItem.CashierNr = request.CashierNr ?? "";
+            inItem.Number = (short)request.Number;
+            inItem.Terminal = (short)request.Terminal;
+            inItem.CommandType = request.CommandType;
+            inItem.ConnectionString = request.ConnectionString ?? "";
+            inItem.ProfitCenterNr = (short)request.ProfitCenterNr;
+            inItem.TerminalNr = (short)request.TerminalNr;
+            inItem.Fields = NewTableFieldsArrayFromMsg(request.Fields);
+        }
+
+        public override async Task<MaintenanceOutMsg> ProfitCenterMaintenance(MaintenanceInMsg request, ServerCallContext context)
+        {
+            var Start = Watch.Elapsed;
+            LanneniaMega3.ProfitCenterMaintenanceInItem profitCenterMaintenanceIn = new LanneniaMega3.ProfitCenterMaintenanceInItem();
+            LanneniaMega3.ProfitCenterMaintenanceOutItem profitCenterMaintenanceOut = new LanneniaMega3.ProfitCenterMaintenanceOutItem();
+            MaintenanceOutMsg profitCenterMaintenanceMsg = new MaintenanceOutMsg();
+            try
+            {
+                var returnValue = LanneniaMega3.ReturnValue.IsError;
+                //prepare input data
+                FillProfitCenterMaintenanceInItem(ref profitCenterMaintenanceIn, request);
+                //start
+                Task taskProfitCenterMaintenance = Task.Run(() =>
+                {
+                    returnValue = _mobileDllWrapper.ProfitCenterMaintenance(ref profitCenterMaintenanceIn, ref profitCenterMaintenanceOut, request.TenantID);
+                });
+                await taskProfitCenterMaintenance;
+                //fill output message 
+                FillMaintenanceOutMsg(ref profitCenterMaintenanceMsg, profitCenterMaintenanceOut.ErrorCode, profitCenterMaintenanceOut.ErrorMessage, returnValue);
+            }
+            catch (Exception e)
+            {
+                _logger.LogError(e.Message);
+                if (e.InnerException != null)
+                    _logger.LogError("innerException: " + e.InnerException.Message);
+                profitCenterMaintenanceMsg.Result = ReturnValue.IsError;
+                profitCenterMaintenanceMsg.ErrorMessage = profitCenterMaintenanceMsg.ErrorMessage + " -> Error: " + e.Message;
+            }
+            _logger.LogDebug($"ProfitCenterMaintenance() Time elapsed: {(Watch.Elapsed - Start).TotalMilliseconds} ms");
+            return profitCenterMaintenanceMsg;
+        }
+
+        private void FillProfitCenterMaintenanceInItem(ref LanneniaMega3.ProfitCenterMaintenanceInItem inItem, MaintenanceInMsg request)
+        {
+            inItem.CashierNr = request.CashierNr ?? "";
+            inItem.Code = request.Code ?? "";
+            inItem.CommandType = request.CommandType;
+            inItem.ConnectionString = request.ConnectionString ?? "";
+            inItem.ProfitCenterNr = (short)request.ProfitCenterNr;
+            inItem.TerminalNr = (short)request.TerminalNr;
+            inItem.Fields = NewTableFieldsArrayFromMsg(request.Fields);
+        }
+
+        private LanneniaMega3.TableFields[] NewTableFieldsArrayFromMsg(IEnumerable<TableFields> fields)
+        {
+            var fieldsList = fields.Select(NewTableFieldsFromMsg).ToList();
+            return fieldsList.Count > 0 ? fieldsList.ToArray() : null;
+        }
     }
 }
