@@ -170,18 +170,18 @@ namespace LanneniaMega3
             var tip = TakeLong("Tip");
             if (inItem.JournalItems == null || inItem.JournalItems.Length == 0)
                 return Fail(ref outItem.ErrorCode, ref outItem.ErrorMessage, "The order has no journal rows");
+            var payments = inItem.PaymentItems ?? [];
             var journal = new Journal
             {
-                Id = ++tenant.LastId, Date = Today(), Tip = tip, Cashier = inItem.CashierNr ?? "",
-                Rows = inItem.JournalItems.ToList(), Payments = inItem.PaymentItems ?? []
+                Id = ++tenant.LastId, Date = Today(), Tip = tip, Cashier = inItem.CashierNr ?? "", Rows = inItem.JournalItems.ToList()
             };
             journal.Due = Cents(Total(journal.Rows)) + tip;
-            for (var i = 0; i < journal.Payments.Length; i++)
-                if (string.IsNullOrEmpty(journal.Payments[i].TransactionNumber))
-                    journal.Payments[i].TransactionNumber = $"{journal.Id}-{i + 1}";
-            var paid = journal.Payments.Sum(payment => payment.Amt);
+            for (var i = 0; i < payments.Length; i++)
+                if (string.IsNullOrEmpty(payments[i].TransactionNumber))
+                    payments[i].TransactionNumber = $"{journal.Id}-{i + 1}";
+            journal.Payments = payments.ToArray();
+            var paid = payments.Sum(payment => payment.Amt);
             journal.Change = Math.Max(paid - journal.Due, 0);
-            journal.Payments = journal.Payments.ToArray();
             tenant.Journals[journal.Id] = journal;
             outItem.JournalId = journal.Id;
             outItem.StillToPay = Math.Max(journal.Due - paid, 0);
@@ -209,8 +209,8 @@ namespace LanneniaMega3
 
         public ReturnValue OpenGuestCheck(ref OpenGuestCheckInItem inItem, ref OpenGuestCheckOutItem outItem)
         {
-            var gcId = GuestCheckAt(Current, inItem.GCTable, inItem.GCChair, inItem.GCLevel);
-            var rows = Current.GuestChecks[gcId].Rows;
+            var (gcId, check) = GuestCheckAt(Current, inItem.GCTable, inItem.GCChair, inItem.GCLevel);
+            var rows = check.Rows;
             outItem.GCId = gcId;
             outItem.JournalItems = rows.ToArray();
             outItem.AmountDue = Format(Total(rows));
@@ -220,8 +220,7 @@ namespace LanneniaMega3
 
         public ReturnValue CloseGuestCheck(ref CloseGuestCheckInItem inItem, ref CloseGuestCheckOutItem outItem)
         {
-            var gcId = GuestCheckAt(Current, inItem.GCTable, inItem.GCChair, inItem.GCLevel);
-            var check = Current.GuestChecks[gcId];
+            var (gcId, check) = GuestCheckAt(Current, inItem.GCTable, inItem.GCChair, inItem.GCLevel);
             if (inItem.GCAppend != 1)
                 check.Rows.Clear();
             check.Rows.AddRange(inItem.JournalItems ?? []);
@@ -232,14 +231,14 @@ namespace LanneniaMega3
             return ReturnValue.IsOk;
         }
 
-        /// <summary>The GCId of the check at that table, chair and level; a new empty check where there is none.</summary>
-        private static int GuestCheckAt(Tenant tenant, short table, short chair, short level)
+        /// <summary>The check at that table, chair and level with its GCId; a new empty check where there is none.</summary>
+        private static (int GCId, GuestCheck Check) GuestCheckAt(Tenant tenant, short table, short chair, short level)
         {
             foreach (var (gcId, check) in tenant.GuestChecks)
                 if (check.Table == table && check.Chair == chair && check.Level == level)
-                    return gcId;
-            tenant.GuestChecks[++tenant.LastId] = new GuestCheck { Table = table, Chair = chair, Level = level };
-            return tenant.LastId;
+                    return (gcId, check);
+            var newCheck = tenant.GuestChecks[++tenant.LastId] = new GuestCheck { Table = table, Chair = chair, Level = level };
+            return (tenant.LastId, newCheck);
         }
 
         public ReturnValue OpenSalesOrder(ref OpenSalesOrderInItem inItem, ref OpenSalesOrderOutItem outItem)
