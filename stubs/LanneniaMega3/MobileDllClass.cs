@@ -454,13 +454,14 @@ namespace LanneniaMega3
         private ReturnValue Maintain(string kind, string key, MaintenanceCommandValue command, TableFields[] fields, ref short errorCode, ref string errorMessage)
         {
             var records = Current.MasterData;
-            var exists = records.TryGetValue($"{kind}\t{key}", out var record);
+            var id = $"{kind}\t{key}";
+            var exists = records.TryGetValue(id, out var record);
             if (command == MaintenanceCommandValue.IsInsert ? exists : !exists)
                 return Fail(ref errorCode, ref errorMessage, exists ? $"{kind} {key} exists already" : $"{kind} {key} does not exist");
             switch (command)
             {
                 case MaintenanceCommandValue.IsInsert:
-                    records[$"{kind}\t{key}"] = (fields ?? []).ToList();
+                    records[id] = (fields ?? []).ToList();
                     break;
                 case MaintenanceCommandValue.IsEdit:
                     foreach (var field in fields ?? [])
@@ -470,7 +471,7 @@ namespace LanneniaMega3
                     }
                     break;
                 case MaintenanceCommandValue.IsDelete:
-                    records.Remove($"{kind}\t{key}");
+                    records.Remove(id);
                     break;
                 default:
                     return Fail(ref errorCode, ref errorMessage, $"Unknown command {command}");
