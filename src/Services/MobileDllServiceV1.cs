@@ -44,7 +44,7 @@ namespace PosServiceApi.Services
             return new StatusMessage()
             {
                 Message = string.Format("{0}! Result from DLL: {1}", resultMessage, result),
-                Success = ReturnValue.IsOk
+                Success = result
             };
         }
 
@@ -55,7 +55,7 @@ namespace PosServiceApi.Services
             string resultMessage;
             try
             {
-                _mobileDllWrapper.SetInteger(request.ParameterName, (short)request.ParameterValue);
+                _mobileDllWrapper.SetInteger(request.ParameterName, checked((short)request.ParameterValue));
                 result = ReturnValue.IsOk;
                 resultMessage = string.Format("{0} set to value {1} successfully", request.ParameterName, request.ParameterValue);
             }
@@ -73,7 +73,7 @@ namespace PosServiceApi.Services
             {
                 Message =
                             string.Format("{0}! Result from DLL: {1}", resultMessage, result),
-                Success = ReturnValue.IsOk
+                Success = result
             };
         }
 
@@ -100,7 +100,7 @@ namespace PosServiceApi.Services
             return new StatusMessage()
             {
                 Message = string.Format("{0}! Result from DLL: {1}", resultMessage, result),
-                Success = ReturnValue.IsOk
+                Success = result
             };
         }
 

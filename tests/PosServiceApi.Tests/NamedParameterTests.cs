@@ -21,6 +21,16 @@ public class NamedParameterTests(ServiceFixture service)
     }
 
     [Fact]
+    public async Task AnIntegerThatTheEngineCannotHoldIsAnsweredAsAFailure()
+    {
+        var reply = await client.SetIntegerAsync(new SetIntegerInMsg { ParameterName = "Covers", ParameterValue = 70000 });
+
+        Assert.Equal(ReturnValue.IsError, reply.Success);
+        Assert.Contains("failed", reply.Message);
+        Assert.Equal(0, (await client.GetIntegerAsync(new GetValueInMsg { ParameterName = "Covers" })).IntegerValue);
+    }
+
+    [Fact]
     public async Task RunReportAnswersWithTheFileItWroteAndUnknownMethodsAnswerFalse()
     {
         Assert.True((await client.SupportsAsync(new MethodInMsg { MethodName = "run_report" })).BoolValue);
