@@ -121,15 +121,14 @@ namespace PosServiceApi.Services
                 if (returnValue)
                 {
                     // strip off everything from the tab character on, if there is one
-                    var tabCharacter = (char)9;
                     // IndexOf returns -1 when there is no tab, and then the whole name is kept.
                     // For example, "run_report\tdaily" gives "run_report", while "run_report"
                     // stays "run_report".
-                    var indexOfTabCharacter = methodName.IndexOf(tabCharacter);
-                    string methodWithoutEllipsis = indexOfTabCharacter > -1 ? methodName.Substring(0, indexOfTabCharacter) : methodName;
+                    var indexOfTabCharacter = methodName.IndexOf('\t');
+                    string methodWithoutArguments = indexOfTabCharacter > -1 ? methodName.Substring(0, indexOfTabCharacter) : methodName;
                     // Only a successful run reaches this switch. On failure, methodName is left as
                     // the engine handed it back.
-                    switch (methodWithoutEllipsis)
+                    switch (methodWithoutArguments)
                     {
                         case "run_report":
                             // ReportFile is read while still holding the lock, so the value
@@ -278,9 +277,7 @@ namespace PosServiceApi.Services
                 if (tipAmount > 0)
                 {
                     parameterName = "Tip";
-                    // tipAmount is already int, so this cast leaves the value as it is.
-                    var parameterValueLong = (int)tipAmount;
-                    mobileDll.SetLong(ref parameterName, ref parameterValueLong);
+                    mobileDll.SetLong(ref parameterName, ref tipAmount);
                 }
                 returnValue = mobileDll.PlaceOrder(ref inItem, ref outItem);
             }
@@ -496,13 +493,9 @@ namespace PosServiceApi.Services
                 Int16 parameterValue2 = 2;
                 mobileDll.SetInteger(ref parameterName2, ref parameterValue2);
                 var parameterName3 = "GCId";
-                // The explicit int casts change nothing, because gCId and orderID are already int
-                // and SetLong takes an int by ref.
-                var parameterValue3 = (int)gCId;
-                mobileDll.SetLong(ref parameterName3, ref parameterValue3);
+                mobileDll.SetLong(ref parameterName3, ref gCId);
                 var parameterName4 = "OrderID";
-                var parameterValue4 = (int)orderID;
-                mobileDll.SetLong(ref parameterName4, ref parameterValue4);
+                mobileDll.SetLong(ref parameterName4, ref orderID);
                 returnValue = mobileDll.Logging(ref inItem, ref outItem);
             }
             logger.LogDebug($"after mobileDll.Logging/CancelReceipt(...) call: returnValue={returnValue}");
