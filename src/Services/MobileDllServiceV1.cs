@@ -13,9 +13,9 @@ namespace PosServiceApi.Services
         private readonly MobileDllWrapper _mobileDllWrapper;
         private static readonly Stopwatch Watch = new Stopwatch();
 
-        public MobileDllServiceV1(ILoggerFactory depLoggerFactory) // using DI to inject loggerFactory
+        public MobileDllServiceV1(ILoggerFactory loggerFactory) // using DI to inject loggerFactory
         {
-            _logger = depLoggerFactory.CreateLogger<MobileDllServiceV1>();
+            _logger = loggerFactory.CreateLogger<MobileDllServiceV1>();
             _mobileDllWrapper = new MobileDllWrapper(_logger);
             Watch.Start();
         }
@@ -296,7 +296,7 @@ namespace PosServiceApi.Services
             outMsg.CharactersPerLine = printReceiptOutItem.CharactersPerLine;
             outMsg.ErrorCode = printReceiptOutItem.ErrorCode;
             outMsg.ErrorMessage = string.IsNullOrEmpty(printReceiptOutItem.ErrorMessage) ? "" : printReceiptOutItem.ErrorMessage;
-            outMsg.Result = (ReturnValue)(returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError);
+            outMsg.Result = returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError;
             try
             {
                 if (printReceiptOutItem.ReceiptLines.Length > 0)
@@ -313,7 +313,7 @@ namespace PosServiceApi.Services
             }
             catch (Exception e)
             {
-                _logger.LogDebug("printOrderReceiptOutItem.ReceiptLines is null -> " + e.Message);
+                _logger.LogDebug("printReceiptOutItem.ReceiptLines is null -> " + e.Message);
             }
         }
 
@@ -322,7 +322,7 @@ namespace PosServiceApi.Services
             outMsg.CharactersPerLine = printGCReceiptOutItem.CharactersPerLine;
             outMsg.ErrorCode = printGCReceiptOutItem.ErrorCode;
             outMsg.ErrorMessage = string.IsNullOrEmpty(printGCReceiptOutItem.ErrorMessage) ? "" : printGCReceiptOutItem.ErrorMessage;
-            outMsg.Result = (ReturnValue)(returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError);
+            outMsg.Result = returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError;
             try
             {
                 if (printGCReceiptOutItem.ReceiptLines.Length > 0)
@@ -339,7 +339,7 @@ namespace PosServiceApi.Services
             }
             catch (Exception e)
             {
-                _logger.LogDebug("printOrderReceiptOutItem.ReceiptLines is null -> " + e.Message);
+                _logger.LogDebug("printGCReceiptOutItem.ReceiptLines is null -> " + e.Message);
             }
         }
 
@@ -348,7 +348,7 @@ namespace PosServiceApi.Services
             outMsg.CharactersPerLine = printOrderReceiptOutItem.CharactersPerLine;
             outMsg.ErrorCode = printOrderReceiptOutItem.ErrorCode;
             outMsg.ErrorMessage = string.IsNullOrEmpty(printOrderReceiptOutItem.ErrorMessage) ? "" : printOrderReceiptOutItem.ErrorMessage;
-            outMsg.Result = (ReturnValue)(returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError);
+            outMsg.Result = returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError;
             try
             {
                 if (printOrderReceiptOutItem.ReceiptLines.Length > 0)
@@ -636,7 +636,7 @@ namespace PosServiceApi.Services
             outMsg.CurrencyName = outItem.CurrencyName ?? "";
             outMsg.ErrorCode = outItem.ErrorCode;
             outMsg.ErrorMessage = string.IsNullOrEmpty(outItem.ErrorMessage) ? "" : outItem.ErrorMessage;
-            outMsg.Result = (ReturnValue)(returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError);
+            outMsg.Result = returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError;
             try
             {
                 if (outItem.JournalItems.Length > 0)
@@ -828,7 +828,7 @@ namespace PosServiceApi.Services
             outMsg.CurrencyName = outItem.CurrencyName ?? "";
             outMsg.ErrorCode = outItem.ErrorCode;
             outMsg.ErrorMessage = string.IsNullOrEmpty(outItem.ErrorMessage) ? "" : outItem.ErrorMessage;
-            outMsg.Result = (ReturnValue)(returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError);
+            outMsg.Result = returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError;
             try
             {
                 if (outItem.JournalItems.Length > 0)
@@ -952,7 +952,7 @@ namespace PosServiceApi.Services
             outMsg.ErrorMessage = string.IsNullOrEmpty(placeOrderOut.ErrorMessage) ? "" : placeOrderOut.ErrorMessage;
             outMsg.JournalId = placeOrderOut.JournalId;
             outMsg.StillToPay = placeOrderOut.StillToPay;
-            outMsg.Result = (ReturnValue)(returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError);
+            outMsg.Result = returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError;
             outMsg.TransactionNumber = GetTransactionNumber(placeOrderIn, payItemsWithoutTN, _logger);
         }
 
@@ -1044,7 +1044,7 @@ namespace PosServiceApi.Services
             outMsg.ErrorMessage = string.IsNullOrEmpty(openGuestCheckOut.ErrorMessage) ? "" : openGuestCheckOut.ErrorMessage;
             outMsg.GCId = openGuestCheckOut.GCId;
             outMsg.NumberOfCustomer = openGuestCheckOut.NumberOfCustomer;
-            outMsg.Result = (ReturnValue)(returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError);
+            outMsg.Result = returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError;
             outMsg.TakeAway = openGuestCheckOut.TakeAway;
             outMsg.Training = openGuestCheckOut.Training;
             try
@@ -1140,7 +1140,7 @@ namespace PosServiceApi.Services
             outMsg.GCId = closeGuestCheckOut.GCId;
             outMsg.GCLevel = closeGuestCheckOut.GCLevel;
             outMsg.GCTable = closeGuestCheckOut.GCTable;
-            outMsg.Result = (ReturnValue)(returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError);
+            outMsg.Result = returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError;
         }
 
         public override async Task<OpenSalesOrderOutMsg> OpenSalesOrder(OpenSalesOrderInMsg request, ServerCallContext context)
@@ -1196,7 +1196,7 @@ namespace PosServiceApi.Services
             outMsg.ErrorMessage = string.IsNullOrEmpty(openSalesOrderOut.ErrorMessage) ? "" : openSalesOrderOut.ErrorMessage;
             outMsg.NumberOfCustomer = openSalesOrderOut.NumberOfCustomer;
             outMsg.OrderID = openSalesOrderOut.OrderID;
-            outMsg.Result = (ReturnValue)(returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError);
+            outMsg.Result = returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError;
             outMsg.TakeAway = openSalesOrderOut.TakeAway;
             outMsg.Training = openSalesOrderOut.Training;
             try
@@ -1287,7 +1287,7 @@ namespace PosServiceApi.Services
             outMsg.OrderID = closeSalesOrderOut.OrderID;
             outMsg.ErrorCode = closeSalesOrderOut.ErrorCode;
             outMsg.ErrorMessage = string.IsNullOrEmpty(closeSalesOrderOut.ErrorMessage) ? "" : closeSalesOrderOut.ErrorMessage;
-            outMsg.Result = (ReturnValue)(returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError);
+            outMsg.Result = returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError;
         }
 
         public override async Task<GoodsReceivedOutMsg> GoodsReceived(GoodsReceivedInMsg request, ServerCallContext context)
@@ -1363,7 +1363,7 @@ namespace PosServiceApi.Services
             outMsg.ErrorCode = goodsReceivedOut.ErrorCode;
             outMsg.ErrorMessage = string.IsNullOrEmpty(goodsReceivedOut.ErrorMessage) ? "" : goodsReceivedOut.ErrorMessage;
             outMsg.GoodsReceivedId = goodsReceivedOut.GoodsReceivedId;
-            outMsg.Result = (ReturnValue)(returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError);
+            outMsg.Result = returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError;
             try
             {
                 if (goodsReceivedOut.ReceiptLines.Length > 0)
@@ -1380,7 +1380,7 @@ namespace PosServiceApi.Services
             }
             catch (Exception e)
             {
-                _logger.LogDebug("printOrderReceiptOutItem.ReceiptLines is null -> " + e.Message);
+                _logger.LogDebug("goodsReceivedOut.ReceiptLines is null -> " + e.Message);
             }
         }
 
@@ -1454,7 +1454,7 @@ namespace PosServiceApi.Services
             outMsg.ErrorCode = inventoryOut.ErrorCode;
             outMsg.ErrorMessage = string.IsNullOrEmpty(inventoryOut.ErrorMessage) ? "" : inventoryOut.ErrorMessage;
             outMsg.InventoryId = inventoryOut.InventoryId;
-            outMsg.Result = (ReturnValue)(returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError);
+            outMsg.Result = returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError;
             try
             {
                 if (inventoryOut.ReceiptLines.Length > 0)
@@ -1471,7 +1471,7 @@ namespace PosServiceApi.Services
             }
             catch (Exception e)
             {
-                _logger.LogDebug("printOrderReceiptOutItem.ReceiptLines is null -> " + e.Message);
+                _logger.LogDebug("inventoryOut.ReceiptLines is null -> " + e.Message);
             }
         }
 
@@ -1545,7 +1545,7 @@ namespace PosServiceApi.Services
             outMsg.ErrorCode = wasteOut.ErrorCode;
             outMsg.ErrorMessage = string.IsNullOrEmpty(wasteOut.ErrorMessage) ? "" : wasteOut.ErrorMessage;
             outMsg.WasteId = wasteOut.WasteId;
-            outMsg.Result = (ReturnValue)(returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError);
+            outMsg.Result = returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError;
             try
             {
                 if (wasteOut.ReceiptLines.Length > 0)
@@ -1562,7 +1562,7 @@ namespace PosServiceApi.Services
             }
             catch (Exception e)
             {
-                _logger.LogDebug("printOrderReceiptOutItem.ReceiptLines is null -> " + e.Message);
+                _logger.LogDebug("wasteOut.ReceiptLines is null -> " + e.Message);
             }
         }
 
@@ -1637,7 +1637,7 @@ namespace PosServiceApi.Services
             outMsg.ErrorCode = stockMovementOut.ErrorCode;
             outMsg.ErrorMessage = string.IsNullOrEmpty(stockMovementOut.ErrorMessage) ? "" : stockMovementOut.ErrorMessage;
             outMsg.StockMoveId = stockMovementOut.StockMoveId;
-            outMsg.Result = (ReturnValue)(returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError);
+            outMsg.Result = returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError;
             try
             {
                 if (stockMovementOut.ReceiptLines.Length > 0)
@@ -1654,7 +1654,7 @@ namespace PosServiceApi.Services
             }
             catch (Exception e)
             {
-                _logger.LogDebug("printOrderReceiptOutItem.ReceiptLines is null -> " + e.Message);
+                _logger.LogDebug("stockMovementOut.ReceiptLines is null -> " + e.Message);
             }
         }
 
@@ -1763,7 +1763,7 @@ namespace PosServiceApi.Services
             outMsg.CurrencyName = splitBasketOut.CurrencyName ?? "";
             outMsg.ErrorCode = splitBasketOut.ErrorCode;
             outMsg.ErrorMessage = string.IsNullOrEmpty(splitBasketOut.ErrorMessage) ? "" : splitBasketOut.ErrorMessage;
-            outMsg.Result = (ReturnValue)(returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError);
+            outMsg.Result = returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError;
             try
             {
                 if (splitBasketOut.JournalItems1.Length > 0)
@@ -1857,7 +1857,7 @@ namespace PosServiceApi.Services
         {
             outMsg.ErrorCode = loggingOut.ErrorCode;
             outMsg.ErrorMessage = string.IsNullOrEmpty(loggingOut.ErrorMessage) ? "" : loggingOut.ErrorMessage;
-            outMsg.Result = (ReturnValue)(returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError);
+            outMsg.Result = returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError;
         }
 
         public override async Task<HoldOrderFromKDSOutMsg> HoldOrderFromKDS(HoldOrderFromKDSInMsg request, ServerCallContext context)
@@ -1908,7 +1908,7 @@ namespace PosServiceApi.Services
         {
             outMsg.ErrorCode = outItem.ErrorCode;
             outMsg.ErrorMessage = string.IsNullOrEmpty(outItem.ErrorMessage) ? "" : outItem.ErrorMessage;
-            outMsg.Result = (ReturnValue)(returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError);
+            outMsg.Result = returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError;
         }
 
         public override async Task<LoggingOutMsg> LoggingCancelReceipt(LoggingCancelReceiptInMsg request, ServerCallContext context)
@@ -2016,7 +2016,7 @@ namespace PosServiceApi.Services
         {
             outMsg.ErrorCode = errorCode;
             outMsg.ErrorMessage = string.IsNullOrEmpty(errorMessage) ? "" : errorMessage;
-            outMsg.Result = (ReturnValue)(returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError);
+            outMsg.Result = returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError;
         }
 
         public override async Task<ReportOutMsg> CashierReport(ReportInMsg request, ServerCallContext context)
@@ -2252,7 +2252,7 @@ namespace PosServiceApi.Services
         {
             outMsg.ErrorCode = errorCode;
             outMsg.ErrorMessage = string.IsNullOrEmpty(errorMessage) ? "" : errorMessage;
-            outMsg.Result = (ReturnValue)(returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError);
+            outMsg.Result = returnValue == LanneniaMega3.ReturnValue.IsOk ? ReturnValue.IsOk : ReturnValue.IsError;
             try
             {
                 if (receiptLines != null && receiptLines.Length > 0)
