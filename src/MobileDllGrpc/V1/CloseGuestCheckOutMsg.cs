@@ -1,10 +1,6 @@
 using System.CodeDom.Compiler;
-using System.Diagnostics;
 using pb = global::Google.Protobuf;
-using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
-using sc = global::System.Collections;
-using scg = global::System.Collections.Generic;
 namespace PosServiceApi.MobileDllGrpc.V1 {
   [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
   public sealed class CloseGuestCheckOutMsg : pb::IMessage<CloseGuestCheckOutMsg>
